@@ -41,6 +41,7 @@ public class AdmobScript : MonoBehaviour
 
 	public void initAdmob()
 	{
+		reward = RewardBasedVideoAd.Instance;
 		RequestInterstitial();
 	}
 

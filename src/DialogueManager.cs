@@ -32,14 +32,14 @@ public class DialogueManager : MonoBehaviour
         {
             _Instance = this;
         }
+        Init();
     }
 
     /// <summary>
-    /// Ref to other Init To Call This Method
+    /// Called from Awake, so the manager is ready before any dialogue starts
     /// </summary>
     public void Init()
     {
-        // The queues are null until Init runs, so StartDialogue before Init throws.
         sentences = new Queue<string>();
         actions = new Queue<Actions>();
         events = new Queue<UnityEngine.Events.UnityEvent>();

@@ -5,7 +5,7 @@ public class DialogueTrigger : MonoBehaviour
     public Dialogue dialogue;
 
     /// <summary>
-    /// Requires a DialogueManager in the scene that has already had Init called.
+    /// Requires a DialogueManager in the scene.
     /// </summary>
     public void TriggerDialogue()
     {

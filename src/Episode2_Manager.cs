@@ -248,10 +248,10 @@ public class Episode2_Manager : MonoBehaviour
         {
             times[currentLvl] -= Time.deltaTime;
         }
-        // Minutes come from integer division and seconds from the float remainder rounded by "f0",
-        // so 125.7 shows as "2:6" with no zero padding, and a remainder of 59.6 shows as "1:60".
+        // Minutes and seconds are both whole, so 125.7 shows as "2:5" with no zero padding, and
+        // 119.6 shows as "1:59".
         string t = ((int)times[currentLvl] / 60).ToString();
-        string t2 = (times[currentLvl] % 60).ToString("f0");
+        string t2 = ((int)times[currentLvl] % 60).ToString();
 
         // Gameover starts true and is cleared here, so GameOver() and the muting run at most once
         // per scene load even though times stays at 0 on every later frame.
