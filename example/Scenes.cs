@@ -338,7 +338,7 @@ public static class Scenes
 
         GameObject timelines = Make("Timelines");
         m.timeline_Cntrler = timelines.AddComponent<TimelineController>();
-        m.timeline_Cntrler.timelines = Enum.GetNames(typeof(Cutscene)).Select(n => Make(n, timelines).AddComponent<PlayableDirector>()).ToArray();
+        m.timeline_Cntrler.timelines = Enum.GetNames(typeof(Cutscene)).Select(n => Make(n + "Timeline", timelines).AddComponent<PlayableDirector>()).ToArray();
         m.levels = Levels(Episode2Levels);
         m.levels.GetChild(4).GetChild(2).gameObject.AddComponent<HUDNavigationElement>();
 
