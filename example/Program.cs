@@ -90,11 +90,12 @@ public static class Program
     }
 
     /// <summary>
-    /// What a UI button's On Click does: calls the method on the object's scripts.
+    /// What a UI button's On Click does: calls the method on the object's scripts, or on the
+    /// object itself (SetActive).
     /// </summary>
     static void Call(GameObject target, string method, string argument)
     {
-        foreach (Component script in target.components.ToArray())
+        foreach (object script in target.components.ToArray<object>().Append(target))
         {
             MethodInfo m = script.GetType().GetMethods().FirstOrDefault(x => x.Name == method && x.GetParameters().Length == (argument == null ? 0 : 1));
             if (m != null)
