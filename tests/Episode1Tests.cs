@@ -94,6 +94,7 @@ public class Episode1Tests : Play
         Assert.False(On("DriveBtn"));
         Assert.True(On("CarControls"));
         Assert.Same(car.transform, Get<RCC_Camera>("CarCam").playerCar);
+        Assert.Same(Find("Level5").transform.GetChild(2), car.transform.GetChild(0).GetComponent<ArrowLookAt>().Target);
         Do("enter Car(Clone) ParkPoint", "wait 2");
         Image fill = Get<Image>("ParkFill");
         Assert.InRange(fill.fillAmount, 0.45f, 0.55f);
