@@ -38,12 +38,10 @@ namespace ChartboostSDK
 
 public static class AppLovin
 {
-    static string sdkKey;
     static bool interstitialReady, rewardedReady;
 
     public static void SetSdkKey(string key)
     {
-        sdkKey = key;
     }
 
     public static void InitializeSdk()
