@@ -14,6 +14,11 @@ using UnityEngine.UI;
 /// </summary>
 public static class Program
 {
+    /// <summary>
+    /// The screen as the last scene load built it, before its scripts ran.
+    /// </summary>
+    static Dictionary<string, string> built;
+
     public static void Main(string[] args)
     {
         Start(args.Length > 0 ? args[0] : "Game Play");
@@ -31,7 +36,11 @@ public static class Program
 
     public static void Start(string scene)
     {
-        Host.SceneBuilder = Scenes.Build;
+        Host.SceneBuilder = name =>
+        {
+            Scenes.Build(name);
+            built = Look();
+        };
         Scenes.Ads();
         SceneManager.LoadScene(scene);
         Dictionary<string, string> before = Look();
@@ -148,12 +157,14 @@ public static class Program
 
     /// <summary>
     /// What is on the screen: objects on or off, texts, fills, animator parameters, enabled
-    /// flags, positions, and the PlayerPrefs keys.
+    /// flags, blend shapes, positions, the time scale, the volume and the PlayerPrefs keys.
     /// </summary>
     static Dictionary<string, string> Look()
     {
         Dictionary<string, string> seen = new Dictionary<string, string>();
         seen[" scene"] = Host.loads + " " + SceneManager.GetActiveScene().name;
+        seen[" time scale"] = Time.timeScale.ToString(CultureInfo.InvariantCulture);
+        seen[" volume"] = AudioListener.volume.ToString(CultureInfo.InvariantCulture);
         foreach (GameObject o in Host.Objects)
         {
             string path = Path(o.transform);
@@ -192,6 +203,10 @@ public static class Program
                 else if (c is SkinnedMeshRenderer)
                 {
                     seen[kind + " enabled"] = ((SkinnedMeshRenderer)c).enabled.ToString();
+                    foreach (KeyValuePair<int, float> weight in ((SkinnedMeshRenderer)c).blendShapes)
+                    {
+                        seen[kind + " blend shape " + weight.Key] = weight.Value.ToString(CultureInfo.InvariantCulture);
+                    }
                 }
             }
         }
@@ -209,6 +224,8 @@ public static class Program
         if (loaded)
         {
             Console.WriteLine("scene: " + SceneManager.GetActiveScene().name);
+            // The objects change from the scene as it was built; the rest from before the command.
+            before = built.Where(k => !Global(k.Key)).Concat(before.Where(k => Global(k.Key))).ToDictionary(k => k.Key, k => k.Value);
         }
         foreach (KeyValuePair<string, string> item in after)
         {
@@ -217,17 +234,22 @@ public static class Program
             bool pref = item.Key.StartsWith("PlayerPrefs ");
             bool created = !item.Key.Contains(' ') && !known;
             bool added = item.Key.IndexOf(' ') > 0 && before.ContainsKey(item.Key.Substring(0, item.Key.IndexOf(' ')));
-            if ((known ? old != item.Value : pref || created || added) && (pref || !loaded))
+            if (known ? old != item.Value : pref || created || added)
             {
-                Console.WriteLine("  " + item.Key + (created ? " created " : " ") + item.Value);
+                Console.WriteLine("  " + item.Key.TrimStart() + (created ? " created " : " ") + item.Value);
             }
         }
-        if (!loaded)
+        foreach (string key in before.Keys.Where(k => !k.Contains(' ') && !after.ContainsKey(k)))
         {
-            foreach (string key in before.Keys.Where(k => !k.Contains(' ') && !after.ContainsKey(k)))
-            {
-                Console.WriteLine("  " + key + " destroyed");
-            }
+            Console.WriteLine("  " + key + " destroyed");
         }
+    }
+
+    /// <summary>
+    /// The engine's settings and the PlayerPrefs, which a scene load keeps.
+    /// </summary>
+    static bool Global(string key)
+    {
+        return key == " time scale" || key == " volume" || key.StartsWith("PlayerPrefs ");
     }
 }

@@ -88,7 +88,8 @@ public static class Scenes
     }
 
     /// <summary>
-    /// The object the game keeps across scenes: the ad networks, analytics and the "Big" panel.
+    /// The objects the game keeps across scenes: the ad networks, analytics, the ad calls of the
+    /// menus and the "Big" panel, and Chartboost's helper on an object of its own.
     /// </summary>
     public static Adds Ads()
     {
@@ -96,7 +97,8 @@ public static class Scenes
         Adds adds = ads.AddComponent<Adds>();
         adds.SmartBanner = true;
         ads.AddComponent<AdmobScript>();
-        ads.AddComponent<CB_ChartboostScript>();
+        ads.AddComponent<AddsCalling>();
+        Make("Chartboost").AddComponent<CB_ChartboostScript>();
         ads.AddComponent<GoogleAnalytics>();
         ads.AddComponent<AdViewTest>();
         ads.AddComponent<InterstitialAdTest>();

@@ -38,9 +38,13 @@ namespace UnityEngine
     {
         internal string playing;
 
+        /// <summary>
+        /// Plays the clip, which here prints the object's name and the clip's.
+        /// </summary>
         public bool Play(string animation)
         {
             playing = animation;
+            Debug.Log("Animation: " + name + " " + animation);
             return true;
         }
     }
