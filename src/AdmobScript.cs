@@ -68,7 +68,7 @@ public class AdmobScript : MonoBehaviour
 	public static void InitBannerTopLeft()
 	{
 		String adsIds = AddIds.AdmobBannerId;
-       bannerView = new BannerView(adsIds, AdSize.MediumRectangle, AdPosition.TopRight);            
+       bannerView = new BannerView(adsIds, AdSize.MediumRectangle, AdPosition.TopLeft);            
         
 		AdRequest request = new AdRequest.Builder().Build();		
 		bannerView.LoadAd(request);
@@ -87,8 +87,8 @@ public class AdmobScript : MonoBehaviour
 
 
     /// <summary>
-    /// Only "banner" 1 (smart) or 2 (standard) builds a new view. Other values reuse the previous
-    /// bannerView.
+    /// "banner" 1 builds a smart view and 2 a standard one, as does any other value when no view
+    /// is left. Other values reuse the previous bannerView.
     /// </summary>
     public static void InitBannerTopCenter()
     {
@@ -97,7 +97,7 @@ public class AdmobScript : MonoBehaviour
         {
             bannerView = new BannerView(adsIds, AdSize.SmartBanner, AdPosition.Top);
         }
-        else if (PlayerPrefs.GetInt("banner") == 2)
+        else if (PlayerPrefs.GetInt("banner") == 2 || bannerView == null)
         {
             bannerView = new BannerView(adsIds, AdSize.Banner, AdPosition.Top);
         }
@@ -148,7 +148,8 @@ public class AdmobScript : MonoBehaviour
         //=====left
         if (PlayerPrefs.GetInt("PAK") == 1)
         {
-            // Hides the current banner before the new view replaces the static reference.
+            // Hides and destroys the current banner before the new view replaces the static
+            // reference.
             Hidee();
             PlayerPrefs.SetInt("PAK", 1);
         }
@@ -218,14 +219,16 @@ public class AdmobScript : MonoBehaviour
     }
 
     /// <summary>
-    /// Guarded by "PAK", so repeated calls hide only once and leave bannerView alone when no banner
-    /// was shown.
+    /// Guarded by "PAK", so repeated calls hide and destroy only once and leave bannerView alone
+    /// when no banner was shown.
     /// </summary>
     public static void Hidee()
     {
         if (PlayerPrefs.GetInt("PAK") == 1)
         {
             bannerView.Hide();
+            bannerView.Destroy();
+            bannerView = null;
             PlayerPrefs.SetInt("PAK", 0);
         }
     }

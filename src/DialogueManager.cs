@@ -63,6 +63,7 @@ public class DialogueManager : MonoBehaviour
         {
             m_Animator = dialogue.Actor;
         }
+        singleAction = dialogue.singleAction;
         Dialoging(true);
         nameText.text = dialogue.name;
         sentences.Clear();
@@ -82,7 +83,6 @@ public class DialogueManager : MonoBehaviour
             events.Enqueue(evnt);
         }
 
-        singleAction = dialogue.singleAction;
         DisplayNextSentence(false);
     }
 

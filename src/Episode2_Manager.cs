@@ -242,9 +242,10 @@ public class Episode2_Manager : MonoBehaviour
     void Update()
     {
 
-        // The countdown stops while the win dialog is open or while TimeCounter is off, so
-        // cutscenes that call Player_Cntrls(false) or Timer_Start(false) freeze the clock.
-        if (!gameWinDailog.gameObject.activeInHierarchy && TimeCounter)
+        // The countdown stops after game over, while the win dialog is open or while TimeCounter
+        // is off, so cutscenes that call Player_Cntrls(false) or Timer_Start(false) freeze the
+        // clock.
+        if (!gameWinDailog.gameObject.activeInHierarchy && TimeCounter && Gameover)
         {
             times[currentLvl] -= Time.deltaTime;
         }
@@ -266,10 +267,11 @@ public class Episode2_Manager : MonoBehaviour
             AudioListener.volume = 0;
             Gameover = false;
         }
-        else
+        else if (Gameover)
         {
             // In the last ten seconds the text turns red and, unless the bonus was already taken
-            // this load, the extra-time button appears.
+            // this load, the extra-time button appears. After game over the text and button stay
+            // as GameOver left them.
             if (times[currentLvl] < 10)
             {
                 Text txt = timerText.GetComponent<Text>();
@@ -682,7 +684,11 @@ public class Episode2_Manager : MonoBehaviour
             if (PlayerPrefs.GetInt("Ep2_currentLvl") < 9)
             {
                 PlayerPrefs.SetInt("Ep2_currentLvl", PlayerPrefs.GetInt("Ep2_currentLvl") + 1);
-                PlayerPrefs.SetInt("EP2_UnlockedLevel", PlayerPrefs.GetInt("EP2_UnlockedLevel") + 1);
+                // As with a win, only skipping the highest unlocked level unlocks another.
+                if (currentLvl == PlayerPrefs.GetInt("EP2_UnlockedLevel"))
+                {
+                    PlayerPrefs.SetInt("EP2_UnlockedLevel", PlayerPrefs.GetInt("EP2_UnlockedLevel") + 1);
+                }
             }
             else
             {

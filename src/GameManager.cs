@@ -116,8 +116,8 @@ public class GameManager : MonoBehaviour
     }
 
     /// <summary>
-    /// Counts down whole seconds from 120. WaitForSeconds runs on scaled time, so the count stops
-    /// while timeScale is 0.
+    /// Counts down whole seconds from 120, until a win. WaitForSeconds runs on scaled time, so the
+    /// count stops while timeScale is 0.
     /// </summary>
     private IEnumerator Timer()
     {
@@ -139,6 +139,11 @@ public class GameManager : MonoBehaviour
                 timeup = false;
             }
             yield return new WaitForSeconds(1);
+            // A win stops the count, so the game-over dialog never opens over the win dialog.
+            if (gameWinDailog.gameObject.activeSelf)
+            {
+                yield break;
+            }
             time--;
 
             // The extra-time button only turns on below 15 seconds, so it is usable for the last
@@ -344,9 +349,12 @@ public class GameManager : MonoBehaviour
         {
             if (PlayerPrefs.GetInt("CurentLevel") < 9)
             {
-                // Unlike a win, a skip raises UnlockedLevel by one whatever its current value.
+                // As with a win, only skipping the newest unlocked level unlocks another.
                 PlayerPrefs.SetInt("CurentLevel", PlayerPrefs.GetInt("CurentLevel") + 1);
-                PlayerPrefs.SetInt("UnlockedLevel", PlayerPrefs.GetInt("UnlockedLevel") + 1);
+                if (currentLevel == PlayerPrefs.GetInt("UnlockedLevel"))
+                {
+                    PlayerPrefs.SetInt("UnlockedLevel", PlayerPrefs.GetInt("UnlockedLevel") + 1);
+                }
             }
             loading.gameObject.SetActive(true);
             // LoadScene takes effect in the next frame, so the ad call and the log below still

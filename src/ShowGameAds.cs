@@ -28,8 +28,8 @@ public class ShowGameAds : MonoBehaviour
         if (GUI.Button(new Rect(700, 375, 500, 70), "Load_FB_Native_Scene"))
         {
             Application.LoadLevel("NativeAdScene");
-			 // LoadLevel completes at the end of the frame, so this logs the scene being left.
-			 GoogleAnalytics.instance.LogScreen(Application.loadedLevelName);
+			 // LoadLevel completes at the end of the frame, so the new scene is logged by name.
+			 GoogleAnalytics.instance.LogScreen("NativeAdScene");
 
         }
     }

@@ -54,7 +54,7 @@ public class ShowIndieAds : MonoBehaviour
             // Hides the AdViewTest banner before leaving for the native ad scene.
             AdViewTest.instance.Hidee();
             Application.LoadLevel("NativeAdScene");
-			 GoogleAnalytics.instance.LogScreen(Application.loadedLevelName);
+			 GoogleAnalytics.instance.LogScreen("NativeAdScene");
 
         }
         //===============Iron Source ========================           

@@ -1,6 +1,6 @@
 // Stand-in for the Google Mobile Ads (AdMob) plug-in. It never reaches a network: it keeps the
 // state the calls imply, finishes a load in the next frame and prints a line for each ad loaded,
-// shown or hidden.
+// shown, hidden or destroyed.
 using System;
 using UnityEngine;
 
@@ -10,6 +10,7 @@ namespace GoogleMobileAds.Api
     {
         Top,
         Bottom,
+        TopLeft,
         TopRight,
         BottomRight
     }
@@ -90,6 +91,11 @@ namespace GoogleMobileAds.Api
         public void Hide()
         {
             Debug.Log("AdMob banner hidden: " + place);
+        }
+
+        public void Destroy()
+        {
+            Debug.Log("AdMob banner destroyed: " + place);
         }
     }
 

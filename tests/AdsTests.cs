@@ -108,6 +108,11 @@ public class AdsTests : Play
     public void BannersReplaceEachOtherAndHideOnce()
     {
         Start("Test");
+        PlayerPrefs.SetInt("banner", 0);
+        AdmobScript.bannerView = null;
+        AddsCalling.Top_Banner();
+        Assert.Contains("AdMob banner shown: Banner at Top", Printed);
+        PlayerPrefs.SetInt("banner", 1);
         AddsCalling.Top_Banner();
         Assert.Contains("AdMob banner shown: SmartBanner at Top", Printed);
         Assert.Equal(1, Pref("PAK"));
@@ -115,19 +120,19 @@ public class AdsTests : Play
         Assert.DoesNotContain("MediumRectangle", Printed);
         PlayerPrefs.SetInt("POP", 1);
         AddsCalling.Pannels_Banner();
-        Assert.Contains("AdMob banner hidden: SmartBanner at Top", Printed);
+        Assert.Contains("AdMob banner hidden: SmartBanner at Top\nAdMob banner destroyed: SmartBanner at Top", Printed);
         Assert.Contains("AdMob banner shown: MediumRectangle at 5, " + Screen.height / 13, Printed);
         AdmobScript.BannerTL();
         AdmobScript.BannerTR();
         AdmobScript.BannerBR();
         AdmobScript.BannerBC();
-        Assert.Contains("AdMob banner hidden: MediumRectangle at TopRight", Printed);
+        Assert.Contains("AdMob banner hidden: MediumRectangle at TopLeft", Printed);
         Assert.Contains("AdMob banner hidden: SmartBanner at TopRight", Printed);
         Assert.Contains("AdMob banner hidden: SmartBanner at BottomRight", Printed);
         Forget();
         AdmobScript.Hidee();
         AdmobScript.Hidee();
-        Assert.Equal("AdMob banner hidden: SmartBanner at Bottom\n", Printed);
+        Assert.Equal("AdMob banner hidden: SmartBanner at Bottom\nAdMob banner destroyed: SmartBanner at Bottom\n", Printed);
         Assert.Equal(0, Pref("PAK"));
         AdViewTest.instance.ShowBannerBottom();
         AddsCalling.Remove_Banner();
@@ -197,7 +202,7 @@ public class AdsTests : Play
         Assert.Contains("Chartboost interstitial cached", Printed);
         Do("click Load_FB_Native_Scene");
         Assert.Contains("Audience Network banner hidden: bottom", Printed);
-        Assert.Contains("Analytics screen: Test", Printed);
+        Assert.Contains("Analytics screen: NativeAdScene", Printed);
         Assert.Equal("NativeAdScene", SceneManager.GetActiveScene().name);
         Forget();
         Do("click Show_Game_Ads");

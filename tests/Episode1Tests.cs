@@ -11,12 +11,14 @@ public class Episode1Tests : Play
         Start("Game Play");
         Assert.True(On("LeftRightBaloon"));
         Assert.Equal("Put your baby girl to bed", Get<Text>("MissionBrief").text);
-        Do("enter Player baby", "GameManager ActionBtnFun", "enter Player dropPointBaby", "GameManager ActionBtnFun");
+        Do("GameManager Task_Ok_Press", "enter Player baby", "GameManager ActionBtnFun", "enter Player dropPointBaby", "GameManager ActionBtnFun");
         Assert.False(On("GameWinDialog"));
         Do("wait 2");
         Assert.True(On("GameWinDialog"));
         Assert.Equal(400, Pref("Points"));
         Assert.Equal(1, Pref("UnlockedLevel"));
+        Do("wait 120");
+        Assert.False(On("GameOverDialog"));
         Do("GameManager Next", "wait 2.5");
         Assert.Equal(1, GameManager.instance.currentLevel);
         Assert.True(On("Level2"));

@@ -195,6 +195,14 @@ public class Episode2Tests : Play
         Assert.Equal(0.001f, Time.timeScale);
         Assert.Equal(0, AudioListener.volume);
         Assert.Contains("Analytics screen: EP 2 Level 1 Failed", Printed);
+
+        Level(0);
+        times = Episode2_Manager.instance.times;
+        times[0] = 0;
+        Do("wait 1");
+        Assert.True(On("GameOverDialog"));
+        Assert.False(On("MoreTime"));
+        Assert.Equal(0, times[0]);
     }
 
     [Fact]
@@ -227,7 +235,7 @@ public class Episode2Tests : Play
         Assert.True(On("SkipDialog"));
         Do("Episode2_Manager SkipYes");
         Assert.Equal(8, Pref("Ep2_currentLvl"));
-        Assert.Equal(1, Pref("EP2_UnlockedLevel"));
+        Assert.Equal(0, Pref("EP2_UnlockedLevel"));
         Assert.Contains("Level  8 Skipped", Printed);
         Assert.True(On("Level9"));
         Do("Episode2_Manager Rate", "Episode2_Manager Menu", "wait 2.5");
