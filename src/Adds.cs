@@ -19,7 +19,7 @@ public class Adds : MonoBehaviour
     {
         DontDestroyOnLoad(this);
 		
-        Screen.sleepTimeout = (int)SleepTimeout.NeverSleep;
+        Screen.sleepTimeout = SleepTimeout.NeverSleep;
         //===============================APP LOVIN Ads==================================
         AppLovin.SetSdkKey("YOUR_APPLOVIN_SDK_KEY");
         AppLovin.InitializeSdk();

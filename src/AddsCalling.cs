@@ -136,7 +136,7 @@ public class AddsCalling : MonoBehaviour {
                 // Last resort when no network is ready. It needs an object named "Big" with this
                 // child nesting, or GameObject.Find returns null and this throws.
                 GameObject.Find("Big").transform.GetChild(1).gameObject.SetActive(true);
-                GameObject.Find("Big").transform.GetChild(1).transform.GetChild(0).gameObject.transform.GetChild(0).gameObject.SetActive(true);
+                GameObject.Find("Big").transform.GetChild(1).GetChild(0).GetChild(0).gameObject.SetActive(true);
          }
         }
     }

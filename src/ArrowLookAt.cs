@@ -10,7 +10,7 @@ public class ArrowLookAt : MonoBehaviour {
 	{
 		instance = this;
 		// Target is child 1 of the level indexed by "CurentLevel", read only once at Start.
-		Target = GameManager.instance.levels.GetChild (PlayerPrefs.GetInt("CurentLevel")).GetChild(1).transform;
+		Target = GameManager.instance.levels.GetChild (PlayerPrefs.GetInt("CurentLevel")).GetChild(1);
 	}
 
 		

@@ -21,8 +21,8 @@ public class CarConditioner_Ep2 : MonoBehaviour
 
             if (col.gameObject.name == "Hospital_Lvl1")
             {
-                Episode2_Manager.instance.timeline_Cntrler.GetComponent<TimelineController>().Cutscene = Cutscene.EnteringHospital;
-                Episode2_Manager.instance.timeline_Cntrler.GetComponent<TimelineController>().Play();
+                Episode2_Manager.instance.timeline_Cntrler.Cutscene = Cutscene.EnteringHospital;
+                Episode2_Manager.instance.timeline_Cntrler.Play();
             }
             else if (col.gameObject.name == "Home")
             {
@@ -30,8 +30,8 @@ public class CarConditioner_Ep2 : MonoBehaviour
             }
             else if (col.gameObject.name == "Stop")
             {
-                Episode2_Manager.instance.timeline_Cntrler.GetComponent<TimelineController>().Cutscene = Cutscene.ExitCar_Player;
-                Episode2_Manager.instance.timeline_Cntrler.GetComponent<TimelineController>().Play();
+                Episode2_Manager.instance.timeline_Cntrler.Cutscene = Cutscene.ExitCar_Player;
+                Episode2_Manager.instance.timeline_Cntrler.Play();
 
                 // Turning the Stop zone off keeps it from firing the exit cutscene again.
                 col.gameObject.SetActive(false);

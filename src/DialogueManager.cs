@@ -111,7 +111,7 @@ public class DialogueManager : MonoBehaviour
         // Stops the previous line's typing and any pending animation switch so two lines never
         // type into the text at once.
         StopAllCoroutines();
-        string line = sentences.Dequeue().ToString();
+        string line = sentences.Dequeue();
         StartCoroutine(TypeSentence(line));
         if (m_Animator == null)
             return;

@@ -49,8 +49,8 @@ public class Episode2_Manager : MonoBehaviour
         // levels, so all four must hold at least currentLvl + 1 entries.
         currentLvl = PlayerPrefs.GetInt("Ep2_currentLvl");
         Env.SetActive(true);
-        MissionBrief.text = TaskInfo[currentLvl].ToString();
-        MainTaskPanel.transform.GetChild(0).GetChild(0).GetComponent<Text>().text = MainTasks[currentLvl].ToString();
+        MissionBrief.text = TaskInfo[currentLvl];
+        MainTaskPanel.GetChild(0).GetChild(0).GetComponent<Text>().text = MainTasks[currentLvl];
         timerText.text = times[currentLvl].ToString();
 
         // Each level child holds the player spawn at index 0 and, for levels after the first, the
@@ -87,21 +87,21 @@ public class Episode2_Manager : MonoBehaviour
         if (currentLvl == 0)
         {
             husband.gameObject.SetActive(true);
-            timeline_Cntrler.GetComponent<TimelineController>().Cutscene = Cutscene.Starting_Mom;
-            timeline_Cntrler.GetComponent<TimelineController>().Play();
+            timeline_Cntrler.Cutscene = Cutscene.Starting_Mom;
+            timeline_Cntrler.Play();
         }
         else if (currentLvl == 1)
         {
             husband.gameObject.SetActive(true);
             Doctor.gameObject.SetActive(true);
-            timeline_Cntrler.GetComponent<TimelineController>().Cutscene = Cutscene.MomLabour_Deleivery;
-            timeline_Cntrler.GetComponent<TimelineController>().Play();
+            timeline_Cntrler.Cutscene = Cutscene.MomLabour_Deleivery;
+            timeline_Cntrler.Play();
 
         }
         else if (currentLvl == 2 || currentLvl== 9)
         {
-            timeline_Cntrler.GetComponent<TimelineController>().Cutscene = Cutscene.BabiesCry_Lvl3Start;
-            timeline_Cntrler.GetComponent<TimelineController>().Play();
+            timeline_Cntrler.Cutscene = Cutscene.BabiesCry_Lvl3Start;
+            timeline_Cntrler.Play();
             bedBaby1.GetComponent<Animator>().SetBool("Cry", true);
             bedBaby2.GetComponent<Animator>().SetBool("Cry", true);
 
@@ -118,8 +118,8 @@ public class Episode2_Manager : MonoBehaviour
         }
         else if (currentLvl == 4)
         {
-            timeline_Cntrler.GetComponent<TimelineController>().Cutscene = Cutscene.BabyCry_Lvl5Start;
-            timeline_Cntrler.GetComponent<TimelineController>().Play();
+            timeline_Cntrler.Cutscene = Cutscene.BabyCry_Lvl5Start;
+            timeline_Cntrler.Play();
             bedBaby2.GetComponent<Animator>().SetBool("Cry", true);
         }
         else if (currentLvl== 5)
@@ -127,8 +127,8 @@ public class Episode2_Manager : MonoBehaviour
             tubBabies.gameObject.SetActive(true);
             bedBaby2.gameObject.SetActive(false);
             bedBaby1.gameObject.SetActive(false);
-            timeline_Cntrler.GetComponent<TimelineController>().Cutscene = Cutscene.BabiesBath_Lvl6Start;
-            timeline_Cntrler.GetComponent<TimelineController>().Play(); 
+            timeline_Cntrler.Cutscene = Cutscene.BabiesBath_Lvl6Start;
+            timeline_Cntrler.Play(); 
 
         }
         else if (currentLvl == 6 || currentLvl==7)
@@ -137,7 +137,7 @@ public class Episode2_Manager : MonoBehaviour
             bedBaby1.gameObject.SetActive(false);
             if (currentLvl == 7)
             {
-                player.GetComponent<Player_Ep2_Conditioner>().pram.gameObject.SetActive(true);
+                player.GetComponent<Player_Ep2_Conditioner>().pram.SetActive(true);
                 anim.SetBool("isWalker", true);
             }
         }
@@ -145,8 +145,8 @@ public class Episode2_Manager : MonoBehaviour
         {
             bedBaby2.GetComponent<Animator>().SetBool("sick",true);
             bedBaby1.GetComponent<Animator>().SetBool("sick",true);
-            timeline_Cntrler.GetComponent<TimelineController>().Cutscene = Cutscene.Babies_Sick_Lvl9Start;
-            timeline_Cntrler.GetComponent<TimelineController>().Play();
+            timeline_Cntrler.Cutscene = Cutscene.Babies_Sick_Lvl9Start;
+            timeline_Cntrler.Play();
 
         }
         // The logged level number is one-based, so index 0 is reported as Level 1.
@@ -221,8 +221,8 @@ public class Episode2_Manager : MonoBehaviour
 
     public void PlayTimeline_delevery2()
     {
-        timeline_Cntrler.GetComponent<TimelineController>().Cutscene = Cutscene.Delevery2;
-        timeline_Cntrler.GetComponent<TimelineController>().Play();
+        timeline_Cntrler.Cutscene = Cutscene.Delevery2;
+        timeline_Cntrler.Play();
 
     }
     public void SetPlayer_Position_Rotation( Transform t)
@@ -274,8 +274,7 @@ public class Episode2_Manager : MonoBehaviour
             // as GameOver left them.
             if (times[currentLvl] < 10)
             {
-                Text txt = timerText.GetComponent<Text>();
-                txt.color = Color.red;
+                timerText.color = Color.red;
                 if (!timeGained)
                 {
                     moretime.SetActive(true);
@@ -286,7 +285,7 @@ public class Episode2_Manager : MonoBehaviour
 
         // Keeps the walker animation on whenever the pram is visible, since the pram can be
         // enabled outside ActionBtnFunc.
-        if (player.GetComponent<Player_Ep2_Conditioner>().pram.gameObject.activeInHierarchy && !anim.GetBool("isWalker"))
+        if (player.GetComponent<Player_Ep2_Conditioner>().pram.activeInHierarchy && !anim.GetBool("isWalker"))
         {
 
             anim.SetBool("isWalker", true);
@@ -320,9 +319,9 @@ public class Episode2_Manager : MonoBehaviour
     public void Player_Cntrls(bool a)
     {
 
-        PlayerControls[0].GetComponent<Image>().enabled = a;
-        PlayerControls[1].GetComponent<Image>().enabled = a;
-        runBtn.gameObject.SetActive(a);
+        PlayerControls[0].enabled = a;
+        PlayerControls[1].enabled = a;
+        runBtn.SetActive(a);
         MissionBrief.transform.parent.gameObject.SetActive(a);
         MissionBrief.transform.parent.GetComponent<Animator>().SetBool("MissionAnim", a);
 
@@ -367,13 +366,13 @@ public class Episode2_Manager : MonoBehaviour
     /// </summary>
     public void ActionBtnFunc()
     {
-        colObj = player.GetComponent<Player_Ep2_Conditioner>().colObj.gameObject;
+        colObj = player.GetComponent<Player_Ep2_Conditioner>().colObj;
         if(colObj.name == "Enter_Car")
         {
 
 
-            timeline_Cntrler.GetComponent<TimelineController>().Cutscene = Cutscene.EnterCar_Player;
-            timeline_Cntrler.GetComponent<TimelineController>().Play();
+            timeline_Cntrler.Cutscene = Cutscene.EnterCar_Player;
+            timeline_Cntrler.Play();
 
 
 
@@ -389,8 +388,8 @@ public class Episode2_Manager : MonoBehaviour
         }
         else if (colObj.name == "Fridge")
         {
-            timeline_Cntrler.GetComponent<TimelineController>().Cutscene = Cutscene.Fridge;
-            timeline_Cntrler.GetComponent<TimelineController>().Play();
+            timeline_Cntrler.Cutscene = Cutscene.Fridge;
+            timeline_Cntrler.Play();
 
 
 
@@ -399,8 +398,8 @@ public class Episode2_Manager : MonoBehaviour
         else if (colObj.name == "Oven")
         {
 
-            timeline_Cntrler.GetComponent<TimelineController>().Cutscene = Cutscene.Oven;
-            timeline_Cntrler.GetComponent<TimelineController>().Play();
+            timeline_Cntrler.Cutscene = Cutscene.Oven;
+            timeline_Cntrler.Play();
 
 
 
@@ -411,14 +410,14 @@ public class Episode2_Manager : MonoBehaviour
             // Level 9 ends the feeding with the sleep cutscene instead of the plain milk one.
             if (currentLvl != 9)
             {
-                timeline_Cntrler.GetComponent<TimelineController>().Cutscene = Cutscene.BabiesMilk;
-                timeline_Cntrler.GetComponent<TimelineController>().Play();
+                timeline_Cntrler.Cutscene = Cutscene.BabiesMilk;
+                timeline_Cntrler.Play();
 
             }
             else if(currentLvl == 9)
             {
-                timeline_Cntrler.GetComponent<TimelineController>().Cutscene = Cutscene.BabiesMilk_Sleep_Lvl9;
-                timeline_Cntrler.GetComponent<TimelineController>().Play();
+                timeline_Cntrler.Cutscene = Cutscene.BabiesMilk_Sleep_Lvl9;
+                timeline_Cntrler.Play();
             
 
             }
@@ -427,15 +426,15 @@ public class Episode2_Manager : MonoBehaviour
         }
         else if(colObj.name == "trali")
         {
-            colObj.gameObject.SetActive(false);
-            player.GetComponent<Player_Ep2_Conditioner>().trali.gameObject.SetActive(true);
+            colObj.SetActive(false);
+            player.GetComponent<Player_Ep2_Conditioner>().trali.SetActive(true);
             anim.SetBool("isWalker", true);
             MissionBrief.text = "Go and collect the clothes for Babies.";
             levels.GetChild(currentLvl).GetChild(2).gameObject.SetActive(true);
 
         }
         else if(colObj.name == "BabyClothes"){
-            colObj.gameObject.SetActive(false);
+            colObj.SetActive(false);
             player.GetComponent<Player_Ep2_Conditioner>().trali.transform.GetChild(0).gameObject.SetActive(true);
             levels.GetChild(currentLvl).GetChild(3).gameObject.SetActive(true);
             MissionBrief.text = "Now take the Clothes to the Counter";
@@ -446,7 +445,7 @@ public class Episode2_Manager : MonoBehaviour
         {
             // The counter finishes the level after a 2.5 second delay, and the controls are turned
             // off, which also stops the timer.
-            colObj.gameObject.SetActive(false);
+            colObj.SetActive(false);
 
 
             Player_Cntrls(false);
@@ -464,8 +463,8 @@ public class Episode2_Manager : MonoBehaviour
         }
         else if (colObj.name == "Baby2")
         {
-            timeline_Cntrler.GetComponent<TimelineController>().Cutscene = Cutscene.BabyToys1;
-            timeline_Cntrler.GetComponent<TimelineController>().Play();
+            timeline_Cntrler.Cutscene = Cutscene.BabyToys1;
+            timeline_Cntrler.Play();
 
             MissionBrief.text = "Take another Toy and give it to the Other Baby.";
             bedBaby1.GetComponent<Animator>().SetBool("Cry", true);
@@ -473,20 +472,20 @@ public class Episode2_Manager : MonoBehaviour
         }
         else if (colObj.name == "Baby1")
         {
-            timeline_Cntrler.GetComponent<TimelineController>().Cutscene = Cutscene.BabyToys2_Lvl5End;
-            timeline_Cntrler.GetComponent<TimelineController>().Play();
+            timeline_Cntrler.Cutscene = Cutscene.BabyToys2_Lvl5End;
+            timeline_Cntrler.Play();
 
         }
         else if (colObj.name == "BabiesInTub")
         {
-            timeline_Cntrler.GetComponent<TimelineController>().Cutscene = Cutscene.BabiesBath_Continue;
-            timeline_Cntrler.GetComponent<TimelineController>().Play();
+            timeline_Cntrler.Cutscene = Cutscene.BabiesBath_Continue;
+            timeline_Cntrler.Play();
 
         }
         else if(colObj.name == "CookFood")
         {
-            timeline_Cntrler.GetComponent<TimelineController>().Cutscene = Cutscene.Cooking;
-            timeline_Cntrler.GetComponent<TimelineController>().Play();
+            timeline_Cntrler.Cutscene = Cutscene.Cooking;
+            timeline_Cntrler.Play();
 
             MissionBrief.text = "now take the Baby food to the Babies.";
 
@@ -496,29 +495,29 @@ public class Episode2_Manager : MonoBehaviour
             levels.GetChild(currentLvl).GetChild(3).GetChild(0).gameObject.SetActive(false);
             levels.GetChild(currentLvl).GetChild(2).gameObject.SetActive(true);
             anim.SetBool("Holding", true);
-            player.GetComponent<Player_Ep2_Conditioner>().tray.gameObject.SetActive(true);
+            player.GetComponent<Player_Ep2_Conditioner>().tray.SetActive(true);
 
         }
         else if(colObj.name == "BabiesFood")
         {
-            timeline_Cntrler.GetComponent<TimelineController>().Cutscene = Cutscene.BabiesFood;
-            timeline_Cntrler.GetComponent<TimelineController>().Play();
-            player.GetComponent<Player_Ep2_Conditioner>().tray.gameObject.SetActive(false);
+            timeline_Cntrler.Cutscene = Cutscene.BabiesFood;
+            timeline_Cntrler.Play();
+            player.GetComponent<Player_Ep2_Conditioner>().tray.SetActive(false);
             anim.SetBool("Holding", false);
         }
         else if (colObj.name == "Fade2")
         {
-            timeline_Cntrler.GetComponent<TimelineController>().Cutscene = Cutscene.Fade2;
-            timeline_Cntrler.GetComponent<TimelineController>().Play();
+            timeline_Cntrler.Cutscene = Cutscene.Fade2;
+            timeline_Cntrler.Play();
       
         }
 
         // After any action the button hides. The touched object is disabled except on level 4,
         // where the toy box must stay so the second toy can be taken.
-        ActionBtn.gameObject.SetActive(false);
+        ActionBtn.SetActive(false);
         if (currentLvl!=4)
         {
-            colObj.gameObject.SetActive(false);
+            colObj.SetActive(false);
         }
 
     }
@@ -526,8 +525,8 @@ public class Episode2_Manager : MonoBehaviour
     {
 
 
-        timeline_Cntrler.GetComponent<TimelineController>().Cutscene = Cutscene.EnterCar_Player;
-        timeline_Cntrler.GetComponent<TimelineController>().Play();
+        timeline_Cntrler.Cutscene = Cutscene.EnterCar_Player;
+        timeline_Cntrler.Play();
 
 
 
@@ -540,14 +539,14 @@ public class Episode2_Manager : MonoBehaviour
         // marker and raises the count.
         if (toys_Given ==0)
         {
-            player.GetComponent<Player_Ep2_Conditioner>().toy1.gameObject.SetActive(true);
+            player.GetComponent<Player_Ep2_Conditioner>().toy1.SetActive(true);
             colObj.transform.GetChild(1).gameObject.SetActive(false);
             levels.GetChild(currentLvl).GetChild(3).gameObject.SetActive(true);
             bedBaby1.GetComponent<Animator>().SetBool("Cry", true);
         }
         else if(toys_Given == 1)
         {
-            player.GetComponent<Player_Ep2_Conditioner>().toy2.gameObject.SetActive(true);
+            player.GetComponent<Player_Ep2_Conditioner>().toy2.SetActive(true);
             colObj.transform.GetChild(2).gameObject.SetActive(false);
             levels.GetChild(currentLvl).GetChild(4).gameObject.SetActive(true);
         }
@@ -561,13 +560,13 @@ public class Episode2_Manager : MonoBehaviour
     {
         if (i == 0)
         {
-            timeline_Cntrler.GetComponent<TimelineController>().Cutscene = Cutscene.BabisBath_2;
-            timeline_Cntrler.GetComponent<TimelineController>().Play();
+            timeline_Cntrler.Cutscene = Cutscene.BabisBath_2;
+            timeline_Cntrler.Play();
         }
         else if (i == 1)
         {
-            timeline_Cntrler.GetComponent<TimelineController>().Cutscene = Cutscene.BabiesBath3_Finished;
-            timeline_Cntrler.GetComponent<TimelineController>().Play();
+            timeline_Cntrler.Cutscene = Cutscene.BabiesBath3_Finished;
+            timeline_Cntrler.Play();
         }
 
     }
@@ -671,7 +670,7 @@ public class Episode2_Manager : MonoBehaviour
     }
     public void SkipOpen()
     {
-        skipDailog.gameObject.SetActive(true);
+        skipDailog.SetActive(true);
 
     }
 

@@ -99,8 +99,8 @@ public class GameManager : MonoBehaviour
         anim = player.GetComponent<Animator>();
         MissionAnim = MissionBrief2.GetComponent<Animator>();
         MissionAnim.SetBool("MissionAnim", true);
-        MissionBrief.text = Tasks[currentLevel].ToString();
-        MissionBrief2.transform.GetChild(0).GetComponent<Text>().text = TaskInfo[currentLevel].ToString();
+        MissionBrief.text = Tasks[currentLevel];
+        MissionBrief2.transform.GetChild(0).GetComponent<Text>().text = TaskInfo[currentLevel];
 
         // Only these two levels create a car, and DriveBtnFun uses CarClone.
         if (currentLevel == 4 || currentLevel == 6)
@@ -196,7 +196,7 @@ public class GameManager : MonoBehaviour
                     ActionContinueBtn.SetActive(false);
                     anim.SetInteger("ActivityNo", 0);
                     MissionBrief2.transform.GetChild(0).GetComponent<Text>().text = "Now Take it and give to your son!";
-                    player.GetComponent<PlayerConditioner>().arrow.GetComponent<ArrowLookAt>().Target = levels.GetChild(currentLevel).GetChild(2).transform;
+                    player.GetComponent<PlayerConditioner>().arrow.GetComponent<ArrowLookAt>().Target = levels.GetChild(currentLevel).GetChild(2);
                     levels.GetChild(currentLevel).GetChild(2).gameObject.SetActive(true);
                     player.GetComponent<PlayerConditioner>().CollInfo.SetActive(false);
                     ActionFill.gameObject.SetActive(false);
@@ -209,7 +209,7 @@ public class GameManager : MonoBehaviour
 
                     anim.SetInteger("ActivityNo", 2);
                     MissionBrief2.transform.GetChild(0).GetComponent<Text>().text = "Now Take the Feeder to you baby girl";
-                    player.GetComponent<PlayerConditioner>().arrow.GetComponent<ArrowLookAt>().Target = levels.GetChild(currentLevel).GetChild(2).transform;
+                    player.GetComponent<PlayerConditioner>().arrow.GetComponent<ArrowLookAt>().Target = levels.GetChild(currentLevel).GetChild(2);
                     levels.GetChild(currentLevel).GetChild(2).gameObject.SetActive(true);
                     player.GetComponent<PlayerConditioner>().CollInfo.SetActive(false);
                     ActionFill.gameObject.SetActive(false);
@@ -407,9 +407,9 @@ public class GameManager : MonoBehaviour
         {
             player.GetComponent<PlayerConditioner>().BabyChild.SetActive(true);
             anim.SetBool("Activity", true);
-            player.GetComponent<PlayerConditioner>().arrow.GetComponent<ArrowLookAt>().Target = levels.GetChild(currentLevel).GetChild(2).transform;
+            player.GetComponent<PlayerConditioner>().arrow.GetComponent<ArrowLookAt>().Target = levels.GetChild(currentLevel).GetChild(2);
             MissionBrief2.transform.GetChild(0).GetComponent<Text>().text = "Now take your baby Girl to the baby Cot";
-            player.GetComponent<PlayerConditioner>().CollInfo.gameObject.transform.GetChild(0).gameObject.SetActive(false);
+            player.GetComponent<PlayerConditioner>().CollInfo.transform.GetChild(0).gameObject.SetActive(false);
             levels.GetChild(currentLevel).GetChild(2).gameObject.SetActive(true);
             player.GetComponent<PlayerConditioner>().CollInfo.SetActive(false);
 
@@ -437,12 +437,12 @@ public class GameManager : MonoBehaviour
                 levels.GetChild(currentLevel).GetChild(2).GetChild(1).gameObject.SetActive(false);
             }
 
-            player.GetComponent<PlayerConditioner>().CollInfo.gameObject.transform.GetChild(0).gameObject.SetActive(true);
+            player.GetComponent<PlayerConditioner>().CollInfo.transform.GetChild(0).gameObject.SetActive(true);
 
             anim.SetBool("Activity", false);
             // Disabling the drop point's collider stops the same delivery from triggering again
             // during the 2 seconds before completion.
-            player.GetComponent<PlayerConditioner>().CollInfo.gameObject.GetComponent<BoxCollider>().enabled = false;
+            player.GetComponent<PlayerConditioner>().CollInfo.GetComponent<BoxCollider>().enabled = false;
 
             Trails[PlayerPrefs.GetInt("CurentLevel")].transform.GetChild(0).gameObject.SetActive(false);
             Trails[PlayerPrefs.GetInt("CurentLevel")].transform.GetChild(1).gameObject.SetActive(true);
@@ -456,9 +456,9 @@ public class GameManager : MonoBehaviour
             anim.SetInteger("ActivityNo", 2);
 
             anim.SetBool("Activity", true);
-            player.GetComponent<PlayerConditioner>().arrow.GetComponent<ArrowLookAt>().Target = levels.GetChild(currentLevel).GetChild(2).transform;
+            player.GetComponent<PlayerConditioner>().arrow.GetComponent<ArrowLookAt>().Target = levels.GetChild(currentLevel).GetChild(2);
             MissionBrief2.transform.GetChild(0).GetComponent<Text>().text = "Now take this bag and give it to your son";
-            player.GetComponent<PlayerConditioner>().CollInfo.gameObject.transform.GetChild(0).gameObject.SetActive(false);
+            player.GetComponent<PlayerConditioner>().CollInfo.transform.GetChild(0).gameObject.SetActive(false);
             levels.GetChild(currentLevel).GetChild(2).gameObject.SetActive(true);
             player.GetComponent<PlayerConditioner>().CollInfo.SetActive(false);
             Trails[PlayerPrefs.GetInt("CurentLevel")].transform.GetChild(0).gameObject.SetActive(false);
@@ -472,7 +472,7 @@ public class GameManager : MonoBehaviour
             if (ShopingCount < 1)
             {
                 levels.GetChild(currentLevel).GetChild(2).gameObject.SetActive(true);
-                player.GetComponent<PlayerConditioner>().arrow.GetComponent<ArrowLookAt>().Target = levels.GetChild(currentLevel).GetChild(2).transform;
+                player.GetComponent<PlayerConditioner>().arrow.GetComponent<ArrowLookAt>().Target = levels.GetChild(currentLevel).GetChild(2);
                 player.GetComponent<PlayerConditioner>().ShopingBags.SetActive(true);
                 player.GetComponent<PlayerConditioner>().ShopingBags.transform.GetChild(0).gameObject.SetActive(true);
                 MissionBrief2.transform.GetChild(0).GetComponent<Text>().text = "Now Buy some cookies";
@@ -484,7 +484,7 @@ public class GameManager : MonoBehaviour
 
             else
             {
-                player.GetComponent<PlayerConditioner>().arrow.GetComponent<ArrowLookAt>().Target = levels.GetChild(currentLevel).GetChild(3).transform;
+                player.GetComponent<PlayerConditioner>().arrow.GetComponent<ArrowLookAt>().Target = levels.GetChild(currentLevel).GetChild(3);
                 player.GetComponent<PlayerConditioner>().ShopingBags.transform.GetChild(1).gameObject.SetActive(true);
                 MissionBrief2.transform.GetChild(0).GetComponent<Text>().text = "Now Return Back to your Car";
                 levels.GetChild(currentLevel).GetChild(3).gameObject.SetActive(true);
@@ -497,8 +497,8 @@ public class GameManager : MonoBehaviour
         else if (player.GetComponent<PlayerConditioner>().CollInfo.name == "ReachPoint")
         {
             ActionContinueBtn.SetActive(true);
-            PlayerCam.gameObject.SetActive(false);
-            PlayerControls[0].GetComponent<Image>().enabled = false;
+            PlayerCam.SetActive(false);
+            PlayerControls[0].enabled = false;
             // The player takes the trigger's rotation, so the activity starts facing the way the
             // trigger is set.
             player.transform.rotation = player.GetComponent<PlayerConditioner>().CollInfo.transform.rotation;
@@ -506,7 +506,7 @@ public class GameManager : MonoBehaviour
             levels.GetChild(currentLevel).GetChild(2).gameObject.SetActive(true);
             if (currentLevel == 7)
             {
-                player.GetComponent<PlayerConditioner>().Guitar.gameObject.SetActive(true);
+                player.GetComponent<PlayerConditioner>().Guitar.SetActive(true);
             }
             player.GetComponent<PlayerConditioner>().CollInfo.SetActive(false);
 
@@ -525,11 +525,11 @@ public class GameManager : MonoBehaviour
             CarCam.SetActive(true);
             PlayerCam.SetActive(false);
             player.gameObject.SetActive(false);
-            PlayerControls[0].GetComponent<Image>().enabled = false;
-            PlayerControls[1].GetComponent<Image>().enabled = false;
-            CarControls.gameObject.SetActive(true);
+            PlayerControls[0].enabled = false;
+            PlayerControls[1].enabled = false;
+            CarControls.SetActive(true);
             CarCam.GetComponent<RCC_Camera>().playerCar = CarClone.transform;
-            CarClone.GetComponent<CarConditioner>().arrow.GetComponent<ArrowLookAt>().Target = levels.GetChild(currentLevel).GetChild(2).transform;
+            CarClone.GetComponent<CarConditioner>().arrow.GetComponent<ArrowLookAt>().Target = levels.GetChild(currentLevel).GetChild(2);
             DriveBtn.SetActive(false);
 
             Trails[PlayerPrefs.GetInt("CurentLevel")].transform.GetChild(0).gameObject.SetActive(false);
