@@ -9,7 +9,7 @@ using UnityEngine.AI;
 public class Episode2_Manager : MonoBehaviour
 {
     bool TimeCounter = true;
-    bool Gameover = true;
+    bool notGameOver = true;
     bool Briefanim = true;
 
     public static Episode2_Manager instance;
@@ -159,9 +159,9 @@ public class Episode2_Manager : MonoBehaviour
     /// <summary>
     /// Child index 6 is left untouched whichever way the renderers are switched.
     /// </summary>
-    public void MomStuffOnOff(bool a)
+    public void MomStuffOnOff(bool on)
     {
-        if (a)
+        if (on)
         {
 
             player.GetChild(0).GetComponent<SkinnedMeshRenderer>().enabled=true;
@@ -172,7 +172,7 @@ public class Episode2_Manager : MonoBehaviour
             player.GetChild(5).GetComponent<SkinnedMeshRenderer>().enabled = true;
             player.GetChild(7).GetComponent<SkinnedMeshRenderer>().enabled = true;
         }
-        else if (!a)
+        else if (!on)
         {
             player.GetChild(0).GetComponent<SkinnedMeshRenderer>().enabled = false;
             player.GetChild(1).GetComponent<SkinnedMeshRenderer>().enabled = false;
@@ -232,9 +232,9 @@ public class Episode2_Manager : MonoBehaviour
 
     }
 
-    public void Timer_Start(bool a)
+    public void Timer_Start(bool counting)
     {
-        TimeCounter = a;
+        TimeCounter = counting;
     }
 
 
@@ -245,18 +245,18 @@ public class Episode2_Manager : MonoBehaviour
         // The countdown stops after game over, while the win dialog is open or while TimeCounter
         // is off, so cutscenes that call Player_Cntrls(false) or Timer_Start(false) freeze the
         // clock.
-        if (!gameWinDailog.gameObject.activeInHierarchy && TimeCounter && Gameover)
+        if (!gameWinDailog.gameObject.activeInHierarchy && TimeCounter && notGameOver)
         {
             times[currentLvl] -= Time.deltaTime;
         }
         // Minutes and seconds are both whole, so 125.7 shows as "2:5" with no zero padding, and
         // 119.6 shows as "1:59".
-        string t = ((int)times[currentLvl] / 60).ToString();
-        string t2 = ((int)times[currentLvl] % 60).ToString();
+        string minutes = ((int)times[currentLvl] / 60).ToString();
+        string seconds = ((int)times[currentLvl] % 60).ToString();
 
-        // Gameover starts true and is cleared here, so GameOver() and the muting run at most once
-        // per scene load even though times stays at 0 on every later frame.
-        if (times[currentLvl] <= 0 && Gameover)
+        // notGameOver starts true and is cleared here, so GameOver() and the muting run at most
+        // once per scene load even though times stays at 0 on every later frame.
+        if (times[currentLvl] <= 0 && notGameOver)
         {
             timerText.text = "0:0";
             // Clamping to zero keeps the displayed time and any later AddMoreTime from working off
@@ -265,9 +265,9 @@ public class Episode2_Manager : MonoBehaviour
             moretime.SetActive(false);
             GameOver();
             AudioListener.volume = 0;
-            Gameover = false;
+            notGameOver = false;
         }
-        else if (Gameover)
+        else if (notGameOver)
         {
             // In the last ten seconds the text turns red and, unless the bonus was already taken
             // this load, the extra-time button appears. After game over the text and button stay
@@ -280,7 +280,7 @@ public class Episode2_Manager : MonoBehaviour
                     moretime.SetActive(true);
                 }
             }
-            timerText.text = t + ":" + t2;
+            timerText.text = minutes + ":" + seconds;
         }
 
         // Keeps the walker animation on whenever the pram is visible, since the pram can be
@@ -316,16 +316,16 @@ public class Episode2_Manager : MonoBehaviour
     /// <summary>
     /// Hiding the controls also stops the timer, and showing them restarts it.
     /// </summary>
-    public void Player_Cntrls(bool a)
+    public void Player_Cntrls(bool show)
     {
 
-        PlayerControls[0].enabled = a;
-        PlayerControls[1].enabled = a;
-        runBtn.SetActive(a);
-        MissionBrief.transform.parent.gameObject.SetActive(a);
-        MissionBrief.transform.parent.GetComponent<Animator>().SetBool("MissionAnim", a);
+        PlayerControls[0].enabled = show;
+        PlayerControls[1].enabled = show;
+        runBtn.SetActive(show);
+        MissionBrief.transform.parent.gameObject.SetActive(show);
+        MissionBrief.transform.parent.GetComponent<Animator>().SetBool("MissionAnim", show);
 
-        TimeCounter = a;
+        TimeCounter = show;
     }
 
     public void Player_Run(bool run)
